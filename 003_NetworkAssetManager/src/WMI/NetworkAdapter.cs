@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+using NetworkAssetManager.Entity;
+using log4net;
+
+namespace NetworkAssetManager.WMI
+{
+    /// <summary>
+    /// Reads the network adapter records of one remote machine over the management interface and
+    /// maps each into an EntNetworkAdapter entry.
+    /// </summary>
+    class NetworkAdapter
+    {
+        static ILog _logger = log4net.LogManager.GetLogger(typeof(NetworkAdapter));
+
+        private static EntNetworkAdapter FillDetails(ManagementBaseObject obj)
+        {
+            EntNetworkAdapter NetworkAdapter = new EntNetworkAdapter();
+            // Each property has its own try block, so one failed read blanks only that field.
+            try
+            {
+                NetworkAdapter.AdapterMACAddress = WMIUtil.ToString(obj["MACAddress"]);
+            }
+            catch (Exception)
+            {
+                NetworkAdapter.AdapterMACAddress = "";
+            }
+            try
+            {
+                NetworkAdapter.AdapterType = WMIUtil.ToString(obj["AdapterType"]);
+            }
+            catch (Exception)
+            {
+                NetworkAdapter.AdapterType = "";
+            }
+            try
+            {
+                NetworkAdapter.Description = WMIUtil.ToString(obj["Description"]);
+            }
+            catch (Exception)
+            {
+                NetworkAdapter.Description = "";
+            }
+            try
+            {
+                NetworkAdapter.Manufacturer = WMIUtil.ToString(obj["Manufacturer"]);
+            }
+            catch (Exception)
+            {
+                NetworkAdapter.Manufacturer = "";
+            }
+            try
+            {
+                NetworkAdapter.Name = WMIUtil.ToString(obj["Name"]);
+            }
+            catch (Exception)
+            {
+                NetworkAdapter.Name = "";
+            }
+            try
+            {
+                // The numeric Availability code is cast to the enum. A code outside 1 to 17 still
+                // converts and its ToString gives the plain number, not a name.
+                AvailabilityValues availability = ((AvailabilityValues)(WMIUtil.ToInteger(obj["Availability"])));
+                NetworkAdapter.Availability = availability.ToString();
+            }
+            catch (Exception)
+            {
+                NetworkAdapter.Availability = "";
+            }
+
+            return NetworkAdapter;
+        }
+
+        /// <summary>
+        /// Get NetworkAdapter details of machine .
+        /// </summary>
+        /// <param name="scope"></param>
+        /// <returns></returns>
+        public static List<EntNetworkAdapter> GetNetworkAdapterDetails(ManagementScope scope)
+        {
+            _logger.Info("Collecting NetworkAdapter details for machine " + scope.Path.Server);
+            ObjectQuery objectQuery = null;
+            ManagementObjectSearcher ManagementObjectSearcher = null;
+            ManagementObjectCollection objectCollection = null;
+            // Returned even after a failure, holding whatever adapters were added before the
+            // exception.
+            List<Entity.EntNetworkAdapter> NetworkAdapter = new List<Entity.EntNetworkAdapter>();
+            try
+            {
+                objectQuery = new ObjectQuery("select * from Win32_NetworkAdapter");
+                ManagementObjectSearcher = new ManagementObjectSearcher(scope, objectQuery);
+                objectCollection = ManagementObjectSearcher.Get();
+                NetworkAdapter.Capacity = objectCollection.Count;
+                // Adapters are added in the order the query returns them.
+                foreach (ManagementBaseObject obj in objectCollection)
+                {
+                    NetworkAdapter.Add(FillDetails(obj));
+                    obj.Dispose();
+                }
+            }
+            catch (Exception e)
+            {
+                _logger.Error("Exception is NetworkAdapter collection " + e.Message);
+            }
+            finally
+            {
+                ManagementObjectSearcher.Dispose();
+            }
+            return NetworkAdapter;
+        }
+
+        /// <summary>
+        /// Values start at 1 and rise one by one, so each name's number follows from its position:
+        /// Unknown is 2 and PowerSaveWarning is 17.
+        /// </summary>
+        private enum AvailabilityValues : int
+        {
+            Other = 1,
+            Unknown,
+            RunningOrFullPower,
+            Warning,
+            InTest,
+            NotApplicable,
+            PowerOff,
+            OffLine,
+            OffDuty,
+            Degraded,
+            NotInstalled,
+            InstallError,
+            PowerSaveUnknown,
+            PowerSaveLowPowerMode,
+            PowerSaveStandby,
+            PowerCycle,
+            PowerSaveWarning,
+        }
+    }
+}
