@@ -45,6 +45,7 @@ namespace DebugHelper
                 // Blocks without a timeout; StopReading sets this same event so the loop can wake
                 // and see fRunning cleared.
                 m_oNative.win32WaitForSingleObject(CDebugHelper.m_hReady, -1);
+                if (!CDebugHelper.fRunning) break;
                 // The first 4 bytes of the view hold the sender's process id; the text starts at
                 // offset 4.
                 UInt32 dwProcessID = (UInt32)Marshal.ReadInt32(CDebugHelper.m_hShareAddress);

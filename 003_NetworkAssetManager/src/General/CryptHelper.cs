@@ -17,6 +17,12 @@ namespace NetworkAssetManager.General {
         private static readonly Byte[] Salt = new Byte[] { 0x00, 0x00, 0x00, 0x00,
                     0x00,0x00,0x00,0x00,0x00,0x00,0x00,0x00,0x00};
 
+        /// <summary>
+        /// Password the stored credential passwords are encrypted with; replace with the
+        /// deployment's own value, like the salt
+        /// </summary>
+        public const string CredentialKey = "NetworkAssetManager";
+
         #region Methods
 
         #region Encrypt

@@ -55,6 +55,65 @@ namespace NetworkAssetManager.General
         bool Cancel();
     }
     /// <summary>
+    /// Kinds of inventory item a scan stores, one table each
+    /// </summary>
+    public enum EntityType
+    {
+        Processor,
+        OS,
+        Bios,
+        MotherBoard,
+        Disk,
+        Memory,
+        LogicalDrive,
+        CDRom,
+        Video,
+        Multimedia,
+        Monitor,
+        Share,
+        StartUp,
+        Hotfix,
+        Processes,
+        Softwares,
+        Services,
+        IPRoutes,
+        EnvironmentVar,
+        Computer,
+        Printer,
+        UserGroup,
+        NetworkAdapter
+    }
+
+    /// <summary>
+    /// Image shown beside an inventory item in the tree
+    /// </summary>
+    public enum ImageCode
+    {
+        Processor,
+        OS,
+        Bios,
+        MotherBoard,
+        Disk,
+        Memory,
+        LogicalDrive,
+        CDRom,
+        Video,
+        Multimedia,
+        Monitor,
+        Share,
+        StartUp,
+        Hotfix,
+        Processes,
+        Services,
+        IPRoutes,
+        EnvironmentVar,
+        Computer,
+        Printer,
+        UserGroup,
+        NetworkAdapter
+    }
+
+    /// <summary>
     /// Result code of database operation
     /// </summary>
     public enum DBCode
