@@ -11,7 +11,7 @@ namespace DebugHelper.Example
     /// itself: it waits for DBWIN_BUFFER_READY, writes its process id and the text into
     /// DBWIN_BUFFER and sets DBWIN_DATA_READY for each message.
     /// </summary>
-    class Program
+    public class Program
     {
         static int Main(string[] args)
         {

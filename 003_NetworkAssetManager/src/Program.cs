@@ -52,11 +52,16 @@ namespace NetworkAssetManager
             {
                 // The defaults are written back to the file, so later runs read the repaired
                 // section.
-                NAMConfig oNewSetting = new NAMConfig();
+                // A section that is there is repaired in place: Mono's Sections.Remove keeps the
+                // declaration, so adding the section again would fail there.
+                NAMConfig oNewSetting = oConfigSetting ?? new NAMConfig();
                 oNewSetting.Language = "en-US";
                 oNewSetting.DiskUsagePercentage = "10";
-                config.Sections.Remove("NAMSettings");
-                config.Sections.Add("NAMSettings", oNewSetting);
+                if (oConfigSetting == null)
+                {
+                    config.Sections.Remove("NAMSettings");
+                    config.Sections.Add("NAMSettings", oNewSetting);
+                }
                 config.Save();
                 oNewSetting = null;
                 oConfigSetting = config.GetSection("NAMSettings") as NAMConfig;

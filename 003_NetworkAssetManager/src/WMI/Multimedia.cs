@@ -46,8 +46,7 @@ namespace NetworkAssetManager.WMI
         /// </summary>
         public static List<EntMultimedia> GetMultimediaDetails(ManagementScope scope)
         {
-            // The log text says monitor even though this collects sound devices.
-            _logger.Info("Collecting monitor details for machine " + scope.Path.Server);
+            _logger.Info("Collecting sound device details for machine " + scope.Path.Server);
             
             ObjectQuery objQuery = null;
             ManagementObjectSearcher objSearcher = null;

@@ -197,8 +197,7 @@ namespace NetworkAssetManager.WMI
             }
             catch (System.Exception)
             {
-                // This catch clears Availability and not AveragePagesPerMinute.
-                ep.Availability = "";
+                ep.AveragePagesPerMinute = "";
             }
 
             try
@@ -323,8 +322,7 @@ namespace NetworkAssetManager.WMI
         /// <returns></returns>
         public static List<EntPrinter> GetPrinterDetails(ManagementScope scope)
         {
-            // The log text says OS, but this step collects printers.
-            _logger.Info(@"Collecting OS details for machine " + scope.Path.Server);
+            _logger.Info(@"Collecting printer details for machine " + scope.Path.Server);
             ObjectQuery oQuery = null;
             ManagementObjectSearcher searcher = null;
             ManagementObjectCollection moCollection = null;

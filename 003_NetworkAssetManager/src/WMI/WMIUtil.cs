@@ -131,7 +131,7 @@ namespace NetworkAssetManager.WMI
             long OffsetTicks = tickOffset.Ticks / TimeSpan.TicksPerMinute;
 
             tempString = str.Substring(22, 3);
-            if (tempString != "******")
+            if (tempString != "***")
             {
                 // The four characters from index 21 hold the sign and the minutes, for example
                 // "+330", which parses to 330.
@@ -159,10 +159,7 @@ namespace NetworkAssetManager.WMI
             string dataString = string.Empty;
             if (data != null)
             {
-                dataString = data.ToString();
-                // Trim returns a new string that is not assigned here, so surrounding whitespace
-                // is kept.
-                dataString.Trim();
+                dataString = data.ToString().Trim();
             }
             else
             {
@@ -283,8 +280,7 @@ namespace NetworkAssetManager.WMI
                 return "";
             }
 
-            dataString = data.ToString();
-            dataString.Trim();
+            dataString = data.ToString().Trim();
 
             string s = Regex.Replace(dataString, @"([A-Z][a-z])", " $1", RegexOptions.Compiled).Trim();
             return Regex.Replace(s, @"([A-Z][A-Z])", " $1", RegexOptions.Compiled).Trim();
