@@ -1,8 +1,8 @@
 // Stand-in for a web renderer: Mono's WebBrowser has no engine on Debian, so its Document stays
 // null. Mono loads this assembly (mono-webkit) when MONO_BROWSER_ENGINE=webkit. The document keeps
 // the text written to it and hands it back as DocumentElement.OuterHTML (WebBrowser.DocumentText);
-// navigating empties it and raises LoadFinished; the control shows the document's text as plain
-// text. Members nothing calls throw NotImplementedException.
+// navigating empties it and raises LoadFinished, reloading keeps it; the control shows the text
+// of the document without its tags. Members nothing calls throw NotImplementedException.
 using System;
 using System.Net;
 using System.Text.RegularExpressions;
@@ -84,9 +84,9 @@ namespace Mono.WebKit
         bool INavigation.Back() { throw new NotImplementedException(); }
         bool INavigation.Forward() { throw new NotImplementedException(); }
         void INavigation.Home() { throw new NotImplementedException(); }
-        void INavigation.Reload() { throw new NotImplementedException(); }
-        void INavigation.Reload(ReloadOption option) { throw new NotImplementedException(); }
-        void INavigation.Stop() { throw new NotImplementedException(); }
+        void INavigation.Reload() { }
+        void INavigation.Reload(ReloadOption option) { }
+        void INavigation.Stop() { }
         void INavigation.Go(int index) { throw new NotImplementedException(); }
         void INavigation.Go(int index, bool relative) { throw new NotImplementedException(); }
         void INavigation.Go(string url) { Go(url); }
