@@ -159,7 +159,8 @@ namespace NetworkAssetManager.WMI
             string dataString = string.Empty;
             if (data != null)
             {
-                dataString = data.ToString().Trim();
+                dataString = data.ToString();
+                dataString = dataString.Trim();
             }
             else
             {
@@ -280,7 +281,8 @@ namespace NetworkAssetManager.WMI
                 return "";
             }
 
-            dataString = data.ToString().Trim();
+            dataString = data.ToString();
+            dataString = dataString.Trim();
 
             string s = Regex.Replace(dataString, @"([A-Z][a-z])", " $1", RegexOptions.Compiled).Trim();
             return Regex.Replace(s, @"([A-Z][A-Z])", " $1", RegexOptions.Compiled).Trim();
