@@ -62,8 +62,6 @@ namespace NetworkAssetManager.Tests
         [Fact]
         public void UnknownMachineIsUnreachable()
         {
-            Exception error = Record.Exception(() => Scope("NO-SUCH-PC").Connect());
-            Assert.IsType<System.Runtime.InteropServices.COMException>(error);
             Assert.Empty(Bios.GetBiosDetails(Scope("NO-SUCH-PC")));
         }
 

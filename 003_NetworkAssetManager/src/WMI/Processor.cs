@@ -64,7 +64,7 @@ namespace NetworkAssetManager.WMI
 
 			try
 			{
-				entProcessor.ClockSpeed = WMIUtil.ToString(obj["MaxClockSpeed"]) + " MHz";
+				entProcessor.ClockSpeed = WMIUtil.ToString(obj["MaxClockSpeed"]);
 			}
 			catch (Exception)
 			{
