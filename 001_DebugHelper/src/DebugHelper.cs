@@ -77,9 +77,10 @@ namespace DebugHelper
                 szText = szText.Trim();
 
                 DebugDataEventArgs oDebugData = new DebugDataEventArgs(dwProcessID, szText);
-                // Raises the event with no null check, so a subscriber must be attached before
-                // StartReading.
-                DbgHandler(oDebugData);
+                // A message that arrives while no subscriber is attached is dropped, and the buffer
+                // is still released below.
+                DebugDataEventHandler oHandler = DbgHandler;
+                if (oHandler != null) oHandler(oDebugData);
 
                 // Releases the buffer only after subscribers return, so a slow handler holds up
                 // every writing process.
@@ -120,17 +121,20 @@ namespace DebugHelper
                 else szError = "Error to create event DBWIN_BUFFER_READY";
             }
             else szError = "Error to create event DBWIN_DATA_READY";
+            // Releases whatever the steps before the failing one opened.
+            if (!fRetVal) DeInitialize();
             return fRetVal;
         }
 
         public bool DeInitialize()
         {
             bool ret = false;
-            // Short-circuits, so a failed close leaves the later handles open; the file-mapping
-            // handle is never closed here.
-            if (m_oNative.win32CloseHandle(CDebugHelper.m_hReady) &&
-                m_oNative.win32CloseHandle(CDebugHelper.m_hAck) &&
-                m_oNative.win32UnmapViewOfFile(CDebugHelper.m_hShareAddress)) ret = true;
+            // Every handle is closed even when an earlier close fails; the view is unmapped before
+            // the file-mapping handle is closed.
+            if (m_oNative.win32CloseHandle(CDebugHelper.m_hReady) &
+                m_oNative.win32CloseHandle(CDebugHelper.m_hAck) &
+                m_oNative.win32UnmapViewOfFile(CDebugHelper.m_hShareAddress) &
+                m_oNative.win32CloseHandle(CDebugHelper.m_hSharedFile)) ret = true;
             return ret;
         }
 
@@ -146,11 +150,11 @@ namespace DebugHelper
         {
             bool fRetVal = false;
             // Clearing the flag and then setting the ready event lets Run leave its wait and end
-            // the loop.
+            // the loop; true is returned once the reading thread has ended.
             CDebugHelper.fRunning = false;
             CDebugHelper.m_oNative.win32SetEvent(CDebugHelper.m_hReady);
 
-            m_oThread.Abort();
+            fRetVal = m_oThread.Join(Timeout.Infinite);
             return fRetVal;
         }
         #endregion

@@ -91,5 +91,28 @@ namespace NetworkAssetManager.Tests
             Assert.Equal(new[] { "first message", "second message" }, received.ConvertAll(e => e.Data));
             Assert.All(received, e => Assert.Equal((uint)Process.GetCurrentProcess().Id, e.ApplicationID));
         }
+
+        [Fact]
+        public void DebugReaderGoesOnWhenNoHandlerIsAttached()
+        {
+            CDebugHelper helper = new CDebugHelper();
+            string error;
+            Assert.True(helper.Initialize(out error), error);
+            try
+            {
+                helper.StartReading();
+                // The second message can only be written once the reader has released the buffer
+                // after the first.
+                Thread writer = new Thread(() => { DebugHelper.Example.Program.WriteDebugString("first message"); DebugHelper.Example.Program.WriteDebugString("second message"); });
+                writer.IsBackground = true;
+                writer.Start();
+                Assert.True(writer.Join(10000));
+                helper.StopReading();
+            }
+            finally
+            {
+                helper.DeInitialize();
+            }
+        }
     }
 }
