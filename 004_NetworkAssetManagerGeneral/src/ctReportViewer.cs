@@ -99,7 +99,10 @@ namespace NetworkAssetManager.General
 				// 將 HTML 資料顯示
 				string htmlDataOutput = dataOutput.ToString();
 				HtmlDocument doc = this.axBrowser.Document;
-				doc.Write(htmlDataOutput);
+				// Before the blank page has loaded the browser has no document yet; it then takes
+				// the HTML as its page text.
+				if (doc != null) doc.Write(htmlDataOutput);
+				else this.axBrowser.DocumentText = htmlDataOutput;
 				// 設定回傳表示結果
 				success = true;
 			}
@@ -171,7 +174,8 @@ namespace NetworkAssetManager.General
 			}
 			finally
 			{
-				readStream.Close();
+				// The browser has no document stream before a page has loaded.
+				if (readStream != null) readStream.Close();
 				writeStream.Close();
 			}
 

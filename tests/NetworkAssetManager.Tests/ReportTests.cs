@@ -55,5 +55,17 @@ namespace NetworkAssetManager.Tests
                 Assert.DoesNotContain("<td>E:</td>", lowDisk);
             }
         }
+
+        [Fact]
+        public void ReportShowsBeforeTheViewerHasLoaded()
+        {
+            using (MainUI mainUI = new MainUI())
+            using (ctReportViewer viewer = new ctReportViewer())
+            {
+                viewer.XSLPath = System.IO.Path.Combine(TestEnvironment.Folder, "Reports", "Report.xsl");
+                Assert.True(viewer.GenerateReport(mainUI.WriteReportData(ReportsType.OSInstall)));
+                Assert.Contains("<table", ((WebBrowser)viewer.Controls.Find("axBrowser", true)[0]).DocumentText, StringComparison.OrdinalIgnoreCase);
+            }
+        }
     }
 }
