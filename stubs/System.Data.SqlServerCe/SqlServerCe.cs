@@ -1,9 +1,9 @@
 // Stand-in for SQL Server Compact (System.Data.SqlServerCe), a Windows-only engine that no
 // registry serves. It keeps the type names and the members the program calls and hands the work
 // on to SQLite through Mono.Data.Sqlite, keeping SQL CE's meaning where the program relies on it:
-// "?" markers bind by position, a command runs in autocommit (the program never enlists one in
-// a transaction), |DataDirectory| resolves from the AppDomain data "DataDirectory", and Database
-// is the database file's path. Only the SQL CE forms the program's SQL uses and SQLite lacks are
+// "?" markers bind by position, a command whose Transaction is not set runs in autocommit,
+// |DataDirectory| resolves from the AppDomain data "DataDirectory", and Database is the database
+// file's path. Only the SQL CE forms the program's SQL uses and SQLite lacks are
 // translated: TOP (n), @@identity, DELETE without FROM and IDENTITY columns.
 using System.Collections.Generic;
 using System.Data.Common;
@@ -32,7 +32,7 @@ namespace System.Data.SqlServerCe
 
         public void Close() { inner.Close(); }
 
-        public SqlCeTransaction BeginTransaction() { return new SqlCeTransaction(); }
+        public SqlCeTransaction BeginTransaction() { return new SqlCeTransaction(database); }
 
         public SqlCeCommand CreateCommand() { return new SqlCeCommand { Connection = this }; }
 
@@ -49,20 +49,57 @@ namespace System.Data.SqlServerCe
     }
 
     /// <summary>
-    /// Commands are never enlisted, so each runs in autocommit as on SQL CE, and Commit and
-    /// Rollback have nothing to do.
+    /// Only the commands enlisted through SqlCeCommand.Transaction run in the transaction, as on
+    /// SQL CE; they run on a connection of its own to the same file, opened when the first one is
+    /// enlisted, so that every other command stays in autocommit. Disposing it without Commit
+    /// rolls the enlisted commands back.
     /// </summary>
     public sealed class SqlCeTransaction : IDbTransaction
     {
+        readonly string database;
+        SqliteConnection connection;
+        SqliteTransaction transaction;
+
+        internal SqlCeTransaction(string database)
+        {
+            this.database = database;
+        }
+
         public IDbConnection Connection { get { return null; } }
 
         public IsolationLevel IsolationLevel { get { return IsolationLevel.ReadCommitted; } }
 
-        public void Commit() { }
+        internal SqliteCommand CreateCommand(string sql)
+        {
+            if (connection == null)
+            {
+                connection = new SqliteConnection("Data Source=" + database);
+                connection.Open();
+                transaction = connection.BeginTransaction();
+            }
+            return new SqliteCommand(sql, connection, transaction);
+        }
 
-        public void Rollback() { }
+        public void Commit()
+        {
+            if (transaction != null)
+                transaction.Commit();
+        }
 
-        public void Dispose() { }
+        public void Rollback()
+        {
+            if (transaction != null)
+                transaction.Rollback();
+        }
+
+        public void Dispose()
+        {
+            if (connection != null)
+            {
+                transaction.Dispose();
+                connection.Dispose();
+            }
+        }
     }
 
     public sealed class SqlCeEngine : IDisposable
@@ -125,6 +162,8 @@ namespace System.Data.SqlServerCe
 
         public SqlCeConnection Connection { get; set; }
 
+        public SqlCeTransaction Transaction { get; set; }
+
         public string CommandText { get; set; }
 
         public SqlCeParameterCollection Parameters { get { return parameters; } }
@@ -155,7 +194,7 @@ namespace System.Data.SqlServerCe
         /// </summary>
         SqliteCommand Build()
         {
-            SqliteCommand command = new SqliteCommand(Translate(CommandText), Connection.Inner);
+            SqliteCommand command = Transaction == null ? new SqliteCommand(Translate(CommandText), Connection.Inner) : Transaction.CreateCommand(Translate(CommandText));
             foreach (SqlCeParameter parameter in parameters.Items)
                 command.Parameters.Add(new SqliteParameter { Value = parameter.Value ?? DBNull.Value });
             return command;

@@ -82,6 +82,17 @@ namespace NetworkAssetManager.Tests
             Assert.Equal(DateTime.MinValue, WMIUtil.ToDateTime("2007xx22151600.000000+000"));
             Assert.Equal(new DateTime(2010, 1, 15), WMIUtil.ToShortDateTime("20100115"));
             Assert.Equal(DateTime.MinValue, WMIUtil.ToShortDateTime("20100115000000.000000+000"));
+            Assert.Equal(DateTime.MinValue, WMIUtil.ToDateTime("20070022151600.000000+000"));
+            Assert.Equal(DateTime.MinValue, WMIUtil.ToShortDateTime("20100015"));
+        }
+
+        [Fact]
+        public void ComputerStatesFollowTheWmiCodes()
+        {
+            TestEnvironment.WriteMachine("STATE-PC", TestEnvironment.Instance("Win32_ComputerSystem", "Name", "string", "STATE-PC", "PowerSupplyState", "uint16", "3", "ThermalState", "uint16", "4"));
+            EntComputer computer = Computer.GetComputerDetails(Scope("STATE-PC")).Single();
+            Assert.Equal("Safe", computer.PowerSupplyState);
+            Assert.Equal("Warning", computer.ThermalState);
         }
 
         [Fact]

@@ -120,5 +120,13 @@ namespace NetworkAssetManager.Tests
             credentialDb.UpdateCredentials(new List<EntCredential> { stored });
             Assert.Null(credentialDb.GetCredential(stored.CredentialID));
         }
+
+        [Fact]
+        public void CredentialWithoutANameDoesNotHideTheOthers()
+        {
+            CredentialDB credentialDb = new CredentialDB();
+            Assert.Equal(DBCode.Ok, credentialDb.UpdateCredentials(new List<EntCredential> { new EntCredential { CredentialName = null, Username = "nameless" }, new EntCredential { CredentialName = "cred-after", Username = "admin" } }));
+            Assert.Contains(credentialDb.GetAllCredentials(), c => c.CredentialName == "cred-after");
+        }
     }
 }

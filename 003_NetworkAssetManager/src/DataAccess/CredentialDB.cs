@@ -10,9 +10,8 @@ namespace NetworkAssetManager.DataAccess
     public class CredentialDB : BaseDB
     {
         /// <summary>
-        /// Adds one credential row inside its own transaction. Always returns 0, whether the insert
-        /// succeeded or an exception was swallowed, so callers cannot detect failure from the
-        /// result.
+        /// Adds one credential row inside its own transaction. Returns 0 when the row was added and
+        /// -1 when any step threw.
         /// </summary>
         public int InsertCredential(EntCredential credential)
         {
@@ -40,14 +39,15 @@ namespace NetworkAssetManager.DataAccess
             }
             catch (Exception e)
             {
+                return -1;
             }
 
             return 0;
         }
 
         /// <summary>
-        /// Deletes the row matching cred.CredentialID. No match deletes nothing, and errors are
-        /// swallowed; the return value is always 0.
+        /// Deletes the row matching cred.CredentialID. No match deletes nothing and returns 0; an
+        /// error returns -1.
         /// </summary>
         public int DeleteCredentials(EntCredential cred)
         {
@@ -68,6 +68,7 @@ namespace NetworkAssetManager.DataAccess
             }
             catch(Exception ex)
             {
+                return -1;
             }
 
             return 0;
@@ -75,7 +76,7 @@ namespace NetworkAssetManager.DataAccess
 
         /// <summary>
         /// Removes every credential row in one transaction. Like the other writers, it returns 0 on
-        /// success and on failure.
+        /// success and -1 on failure.
         /// </summary>
         public int DeleteAllCredentials()
         {
@@ -96,6 +97,7 @@ namespace NetworkAssetManager.DataAccess
             }
             catch (Exception ex)
             {
+                return -1;
             }
 
             return 0;
@@ -215,34 +217,36 @@ namespace NetworkAssetManager.DataAccess
         /// <summary>
         /// Applies each entry according to its Operation flag. Entries with any other Operation are
         /// skipped. Each entry commits separately, so a failure part-way leaves the earlier entries
-        /// applied, and the individual results are discarded.
+        /// applied; DBCode.Error is returned when any entry failed.
         /// </summary>
-        public void UpdateCredentials(List<EntCredential> lstCredentials)
+        public DBCode UpdateCredentials(List<EntCredential> lstCredentials)
         {
+            DBCode code = DBCode.Ok;
             foreach (EntCredential cred in lstCredentials)
             {
                 switch(cred.Operation)
                 {
                     case DBOperations.Insert:
-                        InsertCredential(cred);
+                        if (InsertCredential(cred) != 0) code = DBCode.Error;
                         break;
                     case DBOperations.Delete :
-                        DeleteCredentials(cred);
+                        if (DeleteCredentials(cred) != 0) code = DBCode.Error;
                         break;
                     case DBOperations.Update :
-                        UpdateCredential(cred);
+                        if (UpdateCredential(cred) != DBCode.Ok) code = DBCode.Error;
                         break;
 
                 }
             }
+            return code;
         }
 
         
 
 
         /// <summary>
-        /// GetString throws on a DBNull column, so a row with a null Username, Password or
-        /// CredentialName makes the calling query's catch stop the read.
+        /// A NULL Username, Password or CredentialName is read as null, so such a row does not stop
+        /// the calling query's read.
         /// </summary>
         private EntCredential DataReaderToObject(SqlCeDataReader reader)
         {
@@ -251,13 +255,13 @@ namespace NetworkAssetManager.DataAccess
             cred.CredentialID = reader.GetInt32(columnIndex);
 
             columnIndex = reader.GetOrdinal("Username");
-            cred.Username = reader.GetString(columnIndex);
+            cred.Username = reader.GetValue(columnIndex) as string;
 
             columnIndex = reader.GetOrdinal("Password");
-            cred.Password = reader.GetString(columnIndex);
+            cred.Password = reader.GetValue(columnIndex) as string;
 
             columnIndex = reader.GetOrdinal("CredentialName");
-            cred.CredentialName = reader.GetString(columnIndex);
+            cred.CredentialName = reader.GetValue(columnIndex) as string;
 
             return cred;
         }

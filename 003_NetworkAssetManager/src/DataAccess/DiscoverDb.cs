@@ -137,6 +137,8 @@ namespace NetworkAssetManager.DataAccess
                         // parameters onto the first.
                         using (SqlCeCommand cmd = Connection.CreateCommand())
                         {
+                            // Enlisted, so the row's update is part of the one transaction.
+                            cmd.Transaction = dataTransaction;
                             // Every column except MachineID is overwritten, including IPAddress,
                             // DomainName, MachineName and CredentialID, so each entry must carry
                             // its full current values or those columns are replaced with whatever

@@ -204,6 +204,7 @@ namespace NetworkAssetManager.DataAccess
                         {
                         }
                     }
+                    transaction.Commit();
                 }
             }
             catch (Exception)

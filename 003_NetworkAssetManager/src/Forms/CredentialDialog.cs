@@ -76,7 +76,7 @@ namespace NetworkAssetManager.Forms
             }
             else
             {
-                credentialDb.UpdateCredentials(new List<EntCredential> { current });
+                result = credentialDb.UpdateCredentials(new List<EntCredential> { current });
             }
             if (result == DBCode.Error)
             {

@@ -103,28 +103,32 @@ namespace NetworkAssetManager.Network
         public double AveragePingTime(int noOfPings)
         {
             double sum = 0;
+            int replies = 0;
 
-            Ping tempping = new Ping();
-
-            for (int i = 0; i < noOfPings; i++)
+            using (Ping tempping = new Ping())
             {
-                PingReply reply = tempping.Send(_IPorHostname, timeout);
+                for (int i = 0; i < noOfPings; i++)
+                {
+                    PingReply reply = tempping.Send(_IPorHostname, timeout);
 
-                // Sending stops at the first reply that is not a success, so later pings are never
-                // sent.
-                if (reply.Status != IPStatus.Success)
-                    break;
+                    // Sending stops at the first reply that is not a success, so later pings are
+                    // never sent.
+                    if (reply.Status != IPStatus.Success)
+                        break;
 
-                sum += reply.RoundtripTime;
-                //a little sleep time
-                System.Threading.Thread.Sleep(100);
+                    sum += reply.RoundtripTime;
+                    replies++;
+                    //a little sleep time
+                    System.Threading.Thread.Sleep(100);
 
-                if (reply != null)
-                    reply = null;
+                    if (reply != null)
+                        reply = null;
+                }
             }
 
-            // Example: four pings answered in 10, 12, 11 and 13 ms give 46 / 4 = 11.5 ms.
-            return sum / (noOfPings - 0);
+            // The average is over the pings answered: four pings answered in 10, 12, 11 and 13 ms
+            // give 46 / 4 = 11.5 ms; with none answered it is 0.
+            return replies == 0 ? 0 : sum / replies;
 
         }
 

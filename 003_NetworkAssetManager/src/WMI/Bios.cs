@@ -91,6 +91,7 @@ namespace NetworkAssetManager.WMI
             }
             finally
             {
+                if (moReturn != null) moReturn.Dispose();
                 // Throws if the searcher construction failed, since wmiWP is then null.
                 wmiWP.Dispose();
             }

@@ -34,12 +34,12 @@ namespace NetworkAssetManager.WMI
 
         public enum StateValues
         {
-            Other = 0, // Other
-            Unknown = 1,  // Unknown
-            Safe = 2, // Safe     
-            Warning = 3,     // Warning     
-            Critical = 4, // Critical     
-            Nonrecoverable = 5,  // Nonrecoverable
+            Other = 1, // Other
+            Unknown = 2,  // Unknown
+            Safe = 3, // Safe     
+            Warning = 4,     // Warning     
+            Critical = 5, // Critical     
+            Nonrecoverable = 6,  // Nonrecoverable
         }
 
         public enum PCSystemTypeValues
@@ -260,6 +260,7 @@ namespace NetworkAssetManager.WMI
             }
             finally
             {
+                if (col != null) col.Dispose();
                 // The searcher is disposed on both success and failure paths.
                 searcher.Dispose();
             }

@@ -106,6 +106,7 @@ namespace NetworkAssetManager.WMI
             }
             finally
             {
+                if (objCollection != null) objCollection.Dispose();
                 // As in Multimedia, objSearcher is still null if construction failed, and this
                 // call then throws a NullReferenceException.
                 objSearcher.Dispose();

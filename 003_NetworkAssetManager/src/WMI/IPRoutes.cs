@@ -205,6 +205,7 @@ namespace NetworkAssetManager.WMI
             }
             finally
             {
+                if (result != null) result.Dispose();
                 // search is null if ObjectQuery or the searcher constructor throws, and Dispose
                 // would then raise from the finally block.
                 search.Dispose();

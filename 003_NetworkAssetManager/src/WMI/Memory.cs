@@ -196,6 +196,7 @@ namespace NetworkAssetManager.WMI
             }
             finally
             {
+                if (moReturn != null) moReturn.Dispose();
                 // If the searcher was never created, wmiWP is still null here and this throws from
                 // the finally block.
                 wmiWP.Dispose();

@@ -133,6 +133,7 @@ namespace NetworkAssetManager.WMI
             }
             finally
             {
+                if (moReturn != null) moReturn.Dispose();
                 moSearcher.Dispose();
             }
             return tempList;

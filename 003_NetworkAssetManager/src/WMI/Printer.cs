@@ -353,6 +353,7 @@ namespace NetworkAssetManager.WMI
             }
             finally
             {
+                if (moCollection != null) moCollection.Dispose();
                 // If the ManagementObjectSearcher constructor threw, searcher would still be null
                 // here and Dispose would throw NullReferenceException.
                 searcher.Dispose();

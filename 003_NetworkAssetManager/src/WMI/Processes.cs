@@ -109,6 +109,7 @@ namespace NetworkAssetManager.WMI
                     // entity.
                     obj.Dispose();
                 }
+                propsCollection.Dispose();
             }
             catch (Exception ex)
             {

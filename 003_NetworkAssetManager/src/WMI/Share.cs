@@ -102,6 +102,7 @@ namespace NetworkAssetManager.WMI {
             } catch (System.Exception ex) {
                 _logger.Error("Exception in share collection " + ex.Message);
             } finally {
+                if (objCollection != null) objCollection.Dispose();
                 objSearcher.Dispose();
             }
             #endregion

@@ -57,15 +57,14 @@ namespace NetworkAssetManager.WMI
                 tempString = str.Substring(6, 2);
                 if ("**" != tempString) dayPart = Int32.Parse(tempString);
                 if (yearPart < 0 || monthPart < 0 || dayPart < 0) return DateTime.MinValue;
+                // Inside the try, so a month of "00" or a day out of range returns MinValue.
+                datetime = new DateTime(yearPart, monthPart, dayPart, 0, 0, 0, 0);
             }
             catch (Exception)
             {
                 return DateTime.MinValue;
             }
 
-            // This sits outside the try, so a month of "00" or a day out of range makes the
-            // DateTime constructor throw to the caller instead of returning MinValue.
-            datetime = new DateTime(yearPart, monthPart, dayPart, 0, 0, 0, 0);
             return datetime;
         }
 
@@ -111,15 +110,14 @@ namespace NetworkAssetManager.WMI
                 // For example, "000123" adds 1230 ticks.
                 if ("******" != tempString) ticksPart = ((long)Int64.Parse(tempString)) * 10;
                 if (yearPart < 0 || monthPart < 0 || dayPart < 0 || hourPart < 0 || minutePart < 0 || minutePart < 0 || secondPart < 0 || ticksPart < 0) return DateTime.MinValue;
+                // Inside the try, so out-of-range parts such as a "00" month return MinValue.
+                datetime = new DateTime(yearPart, monthPart, dayPart, hourPart, minutePart, secondPart, 0);
             }
             catch (Exception)
             {
                 return DateTime.MinValue;
             }
 
-            // The DateTime constructor sits outside the try, so out-of-range parts such as a "00"
-            // month throw instead of returning MinValue.
-            datetime = new DateTime(yearPart, monthPart, dayPart, hourPart, minutePart, secondPart, 0);
             datetime = datetime.AddTicks(ticksPart);
 
             // The offset is taken from the local zone at the parsed time, so daylight saving at
