@@ -71,6 +71,7 @@ namespace NetworkAssetManager.DataAcccess
                     }
                 }
                 sqlCon.Close();
+                sqlCommand.Dispose();
             }
         }
     }

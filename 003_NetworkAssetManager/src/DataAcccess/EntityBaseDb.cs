@@ -409,6 +409,7 @@ namespace NetworkAssetManager.DataAcccess
                     dNoQueryCommand.CommandText = query;  
                     da = new SqlCeDataAdapter(query, Connection);
                     da.Fill(myDataSet, tableName);
+                    da.Dispose();
                 }
             }
             catch (Exception err)

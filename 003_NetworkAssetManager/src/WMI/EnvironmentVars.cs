@@ -97,6 +97,7 @@ namespace NetworkAssetManager.WMI
             }
             finally
             {
+                if (objCollection != null) objCollection.Dispose();
                 objSearcher.Dispose();
             }
 

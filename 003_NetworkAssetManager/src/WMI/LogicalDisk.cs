@@ -94,6 +94,7 @@ namespace NetworkAssetManager.WMI {
             } catch (System.Exception ex) {
                 _logger.Error("Exception is logical drive collection " + ex.Message);
             } finally {
+                if (logicalDisks != null) logicalDisks.Dispose();
                 objSearcher.Dispose();
             }
             #endregion

@@ -76,6 +76,7 @@ namespace NetworkAssetManager.WMI
             }
             finally
             {
+                if (objCollection != null) objCollection.Dispose();
                 // objSearcher is null if the ObjectQuery or searcher constructor throws, in which
                 // case this Dispose itself throws out of the method.
                 objSearcher.Dispose();

@@ -106,6 +106,7 @@ namespace NetworkAssetManager.WMI
             }
             finally
             {
+                if (objectCollection != null) objectCollection.Dispose();
                 ManagementObjectSearcher.Dispose();
             }
             return NetworkAdapter;

@@ -171,6 +171,7 @@ namespace NetworkAssetManager.WMI
             }
             finally
             {
+                if (objectCollection != null) objectCollection.Dispose();
                 ManagementObjectSearcher.Dispose();
             }
             return OS;

@@ -154,6 +154,7 @@ namespace NetworkAssetManager.WMI
             }
             finally
             {
+                if (moReturn != null) moReturn.Dispose();
                 wmiWP.Dispose();
             }
             return myEntProcessor;

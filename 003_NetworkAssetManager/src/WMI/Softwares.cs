@@ -90,6 +90,7 @@ namespace NetworkAssetManager.WMI
             }
             finally
             {
+                if (objCollection != null) objCollection.Dispose();
                 objSearcher.Dispose();
             }
 

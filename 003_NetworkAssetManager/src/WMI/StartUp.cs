@@ -95,6 +95,7 @@ namespace NetworkAssetManager.WMI
             }
             finally
             {
+                if (collection != null) collection.Dispose();
                 // searcher is set before any call that can throw except the ObjectQuery
                 // constructor. If that constructor throws, searcher is still null here and this
                 // call throws.
