@@ -89,6 +89,7 @@ namespace NetworkAssetManager.WMI
                 new System.Collections.Generic.List<Entity.EntProcesses>();
 
             ManagementObjectSearcher moSearcher = null;
+            ManagementObjectCollection propsCollection = null;
 
             try
             {
@@ -96,7 +97,7 @@ namespace NetworkAssetManager.WMI
 
                 moSearcher = new ManagementObjectSearcher(scope, query);
 
-                ManagementObjectCollection propsCollection = moSearcher.Get();
+                propsCollection = moSearcher.Get();
 
                 // The list is sized to the result count up front so it does not need to grow while
                 // filling.
@@ -109,7 +110,6 @@ namespace NetworkAssetManager.WMI
                     // entity.
                     obj.Dispose();
                 }
-                propsCollection.Dispose();
             }
             catch (Exception ex)
             {
@@ -117,6 +117,7 @@ namespace NetworkAssetManager.WMI
             }
             finally
             {
+                if (propsCollection != null) propsCollection.Dispose();
                 moSearcher.Dispose();
             }
 
