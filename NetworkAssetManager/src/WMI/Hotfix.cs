@@ -47,7 +47,7 @@ namespace NetworkAssetManager.WMI
             }
             try
             {
-                objHotFix.InstallBy = WMIUtil.ToString(obj["InstalledBy"]); ;
+                objHotFix.InstallBy = WMIUtil.ToString(obj["InstalledBy"]);
             }
             catch (Exception)
             {

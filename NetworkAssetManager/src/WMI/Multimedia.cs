@@ -52,7 +52,7 @@ namespace NetworkAssetManager.WMI
             ManagementObjectSearcher objSearcher = null;
             ManagementObjectCollection objCollection = null;
             
-            List<EntMultimedia> lstHotfix = new List<EntMultimedia>();
+            List<EntMultimedia> lstMultimedia = new List<EntMultimedia>();
 
             try
             {
@@ -61,10 +61,10 @@ namespace NetworkAssetManager.WMI
                 objCollection = objSearcher.Get();
 
                 // Pre-sizing from Count avoids regrowth; an empty collection leaves capacity 0.
-                lstHotfix.Capacity = objCollection.Count;
+                lstMultimedia.Capacity = objCollection.Count;
                 foreach (ManagementBaseObject obj in objCollection)
                 {
-                    lstHotfix.Add(FillDetails(obj));
+                    lstMultimedia.Add(FillDetails(obj));
                     // Disposing each object inside the loop releases its WMI resources as soon as
                     // it has been copied.
                     obj.Dispose();
@@ -82,7 +82,7 @@ namespace NetworkAssetManager.WMI
                 objSearcher.Dispose();
             }
 
-            return lstHotfix;
+            return lstMultimedia;
         }
     }
 }

@@ -16,61 +16,61 @@ namespace NetworkAssetManager.WMI
 
         private static EntNetworkAdapter FillDetails(ManagementBaseObject obj)
         {
-            EntNetworkAdapter NetworkAdapter = new EntNetworkAdapter();
+            EntNetworkAdapter networkAdapter = new EntNetworkAdapter();
             // Each property has its own try block, so one failed read blanks only that field.
             try
             {
-                NetworkAdapter.AdapterMACAddress = WMIUtil.ToString(obj["MACAddress"]);
+                networkAdapter.AdapterMACAddress = WMIUtil.ToString(obj["MACAddress"]);
             }
             catch (Exception)
             {
-                NetworkAdapter.AdapterMACAddress = "";
+                networkAdapter.AdapterMACAddress = "";
             }
             try
             {
-                NetworkAdapter.AdapterType = WMIUtil.ToString(obj["AdapterType"]);
+                networkAdapter.AdapterType = WMIUtil.ToString(obj["AdapterType"]);
             }
             catch (Exception)
             {
-                NetworkAdapter.AdapterType = "";
+                networkAdapter.AdapterType = "";
             }
             try
             {
-                NetworkAdapter.Description = WMIUtil.ToString(obj["Description"]);
+                networkAdapter.Description = WMIUtil.ToString(obj["Description"]);
             }
             catch (Exception)
             {
-                NetworkAdapter.Description = "";
+                networkAdapter.Description = "";
             }
             try
             {
-                NetworkAdapter.Manufacturer = WMIUtil.ToString(obj["Manufacturer"]);
+                networkAdapter.Manufacturer = WMIUtil.ToString(obj["Manufacturer"]);
             }
             catch (Exception)
             {
-                NetworkAdapter.Manufacturer = "";
+                networkAdapter.Manufacturer = "";
             }
             try
             {
-                NetworkAdapter.Name = WMIUtil.ToString(obj["Name"]);
+                networkAdapter.Name = WMIUtil.ToString(obj["Name"]);
             }
             catch (Exception)
             {
-                NetworkAdapter.Name = "";
+                networkAdapter.Name = "";
             }
             try
             {
                 // The numeric Availability code is cast to the enum. A code outside 1 to 17 still
                 // converts and its ToString gives the plain number, not a name.
                 AvailabilityValues availability = ((AvailabilityValues)(WMIUtil.ToInteger(obj["Availability"])));
-                NetworkAdapter.Availability = availability.ToString();
+                networkAdapter.Availability = availability.ToString();
             }
             catch (Exception)
             {
-                NetworkAdapter.Availability = "";
+                networkAdapter.Availability = "";
             }
 
-            return NetworkAdapter;
+            return networkAdapter;
         }
 
         /// <summary>
@@ -82,21 +82,21 @@ namespace NetworkAssetManager.WMI
         {
             _logger.Info("Collecting NetworkAdapter details for machine " + scope.Path.Server);
             ObjectQuery objectQuery = null;
-            ManagementObjectSearcher ManagementObjectSearcher = null;
+            ManagementObjectSearcher searcher = null;
             ManagementObjectCollection objectCollection = null;
             // Returned even after a failure, holding whatever adapters were added before the
             // exception.
-            List<Entity.EntNetworkAdapter> NetworkAdapter = new List<Entity.EntNetworkAdapter>();
+            List<Entity.EntNetworkAdapter> networkAdapters = new List<Entity.EntNetworkAdapter>();
             try
             {
                 objectQuery = new ObjectQuery("select * from Win32_NetworkAdapter");
-                ManagementObjectSearcher = new ManagementObjectSearcher(scope, objectQuery);
-                objectCollection = ManagementObjectSearcher.Get();
-                NetworkAdapter.Capacity = objectCollection.Count;
+                searcher = new ManagementObjectSearcher(scope, objectQuery);
+                objectCollection = searcher.Get();
+                networkAdapters.Capacity = objectCollection.Count;
                 // Adapters are added in the order the query returns them.
                 foreach (ManagementBaseObject obj in objectCollection)
                 {
-                    NetworkAdapter.Add(FillDetails(obj));
+                    networkAdapters.Add(FillDetails(obj));
                     obj.Dispose();
                 }
             }
@@ -107,9 +107,9 @@ namespace NetworkAssetManager.WMI
             finally
             {
                 if (objectCollection != null) objectCollection.Dispose();
-                ManagementObjectSearcher.Dispose();
+                searcher.Dispose();
             }
-            return NetworkAdapter;
+            return networkAdapters;
         }
 
         /// <summary>

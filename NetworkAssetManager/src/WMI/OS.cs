@@ -148,19 +148,19 @@ namespace NetworkAssetManager.WMI
         {
             _logger.Info("Collecting OS details for machine " + scope.Path.Server);
             ObjectQuery objectQuery = null;
-            ManagementObjectSearcher ManagementObjectSearcher = null;
+            ManagementObjectSearcher searcher = null;
             ManagementObjectCollection objectCollection = null;
-            List<NetworkAssetManager.Entity.EntOS> OS = new List<NetworkAssetManager.Entity.EntOS>();
+            List<NetworkAssetManager.Entity.EntOS> operatingSystems = new List<NetworkAssetManager.Entity.EntOS>();
             try
             {
                 objectQuery = new ObjectQuery("Select * from Win32_OperatingSystem");
-                ManagementObjectSearcher = new ManagementObjectSearcher(scope, objectQuery);
-                objectCollection = ManagementObjectSearcher.Get();
+                searcher = new ManagementObjectSearcher(scope, objectQuery);
+                objectCollection = searcher.Get();
                 // Sizing the list up front avoids regrowth while adding the entries.
-                OS.Capacity = objectCollection.Count;
+                operatingSystems.Capacity = objectCollection.Count;
                 foreach (ManagementBaseObject obj in objectCollection)
                 {
-                    OS.Add(FillDetails(obj));
+                    operatingSystems.Add(FillDetails(obj));
                     // Each record is disposed as soon as it has been copied into the entity.
                     obj.Dispose();
                 }
@@ -172,9 +172,9 @@ namespace NetworkAssetManager.WMI
             finally
             {
                 if (objectCollection != null) objectCollection.Dispose();
-                ManagementObjectSearcher.Dispose();
+                searcher.Dispose();
             }
-            return OS;
+            return operatingSystems;
         }
     }
 }

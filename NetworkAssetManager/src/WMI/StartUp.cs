@@ -82,10 +82,10 @@ namespace NetworkAssetManager.WMI
                 // presize the list.
                 lstStartUp.Capacity = collection.Count;
 
-                foreach (ManagementBaseObject mfgObj in collection)
+                foreach (ManagementBaseObject obj in collection)
                 {
-                    lstStartUp.Add(FillDetails(mfgObj));
-                    mfgObj.Dispose();
+                    lstStartUp.Add(FillDetails(obj));
+                    obj.Dispose();
                 }
 
             }
