@@ -108,8 +108,8 @@ namespace NetworkAssetManager.WMI
                 tempString = str.Substring(15, 6);
                 // The six digits after the dot are microseconds, and one microsecond is 10 ticks.
                 // For example, "000123" adds 1230 ticks.
-                if ("******" != tempString) ticksPart = ((long)Int64.Parse(tempString)) * 10;
-                if (yearPart < 0 || monthPart < 0 || dayPart < 0 || hourPart < 0 || minutePart < 0 || minutePart < 0 || secondPart < 0 || ticksPart < 0) return DateTime.MinValue;
+                if ("******" != tempString) ticksPart = Int64.Parse(tempString) * 10;
+                if (yearPart < 0 || monthPart < 0 || dayPart < 0 || hourPart < 0 || minutePart < 0 || secondPart < 0 || ticksPart < 0) return DateTime.MinValue;
                 // Inside the try, so out-of-range parts such as a "00" month return MinValue.
                 datetime = new DateTime(yearPart, monthPart, dayPart, hourPart, minutePart, secondPart, 0);
             }
@@ -125,8 +125,7 @@ namespace NetworkAssetManager.WMI
             TimeSpan tickOffset = TimeZone.CurrentTimeZone.GetUtcOffset(datetime);
             int OffsetMinutes = 0;
             int OffsetToBeAdjusted = 0;
-            // Despite its name, this value holds the local UTC offset in whole minutes.
-            long OffsetTicks = tickOffset.Ticks / TimeSpan.TicksPerMinute;
+            long LocalOffsetMinutes = tickOffset.Ticks / TimeSpan.TicksPerMinute;
 
             tempString = str.Substring(22, 3);
             if (tempString != "***")
@@ -145,7 +144,7 @@ namespace NetworkAssetManager.WMI
                 // The value is shifted by (local offset − source offset). For example, with the
                 // sample's +330 read on a machine at +60, 60 − 330 = −270 minutes are added, which
                 // moves the time into local time.
-                OffsetToBeAdjusted = (int)(OffsetTicks - OffsetMinutes);
+                OffsetToBeAdjusted = (int)(LocalOffsetMinutes - OffsetMinutes);
                 datetime = datetime.AddMinutes(OffsetToBeAdjusted);
             }
 
