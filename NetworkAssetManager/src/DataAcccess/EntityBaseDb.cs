@@ -77,9 +77,8 @@ namespace NetworkAssetManager.DataAcccess
 					dbcode = DBCode.Ok;
 				}
 			}
-			catch (Exception err)
+			catch (Exception)
 			{
-				string msg = err.Message;
                     dbcode = DBCode.Error;
 			}
 
@@ -94,28 +93,28 @@ namespace NetworkAssetManager.DataAcccess
 
 			Type t = entity.GetType();
 			System.Reflection.PropertyInfo[] pis = t.GetProperties();
-			string valiues = string.Empty;
+			string values = string.Empty;
 			foreach (System.Reflection.PropertyInfo pi in pis)
 			{
 				if(pi.Name == "ClassName" || pi.Name == "Icon" || pi.Name == "NodeName")
 					continue;
-				valiues += pi.Name + ", ";
+				values += pi.Name + ", ";
 			}
-			valiues = valiues.TrimEnd(new char[] { ',', ' ' });
+			values = values.TrimEnd(new char[] { ',', ' ' });
 
-			queryStr.AppendFormat("{0}) VALUES (", valiues);
+			queryStr.AppendFormat("{0}) VALUES (", values);
 
-			valiues = string.Empty;
+			values = string.Empty;
 			// One "?" per property minus three assumes the entity exposes exactly the three
 			// skipped properties; e.g. EntProcessor has 13 properties, giving 10 markers for its
 			// 10 columns.
 			for (int i = 0; i < pis.Length-3; i++)
 			{
-				valiues += "?, ";
+				values += "?, ";
 			}
-			valiues = valiues.TrimEnd(new char[] { ',', ' ' });
+			values = values.TrimEnd(new char[] { ',', ' ' });
 
-			queryStr.AppendFormat("{0});", valiues);
+			queryStr.AppendFormat("{0});", values);
 			return queryStr.ToString();
 		}
 		#endregion Insert
@@ -404,17 +403,12 @@ namespace NetworkAssetManager.DataAcccess
             SqlCeDataAdapter da = null;
             try
             {
-                using (SqlCeCommand dNoQueryCommand = Connection.CreateCommand())
-                {
-                    dNoQueryCommand.CommandText = query;  
-                    da = new SqlCeDataAdapter(query, Connection);
-                    da.Fill(myDataSet, tableName);
-                    da.Dispose();
-                }
+                da = new SqlCeDataAdapter(query, Connection);
+                da.Fill(myDataSet, tableName);
+                da.Dispose();
             }
-            catch (Exception err)
+            catch (Exception)
             {
-                string eMsg = err.Message;
             }
         }
 
@@ -426,17 +420,12 @@ namespace NetworkAssetManager.DataAcccess
             SqlCeDataAdapter da = null;
             try
             {
-                using (SqlCeCommand dNoQueryCommand = Connection.CreateCommand())
-                {
-                    dNoQueryCommand.CommandText = query;
-                    da = new SqlCeDataAdapter(query, Connection);
-                    da.Fill(myDataTable);
-                    da.Dispose();
-                }
+                da = new SqlCeDataAdapter(query, Connection);
+                da.Fill(myDataTable);
+                da.Dispose();
             }
-            catch (Exception err)
+            catch (Exception)
             {
-                string eMsg = err.Message;
             }
         }
         #endregion RunQuery
