@@ -50,14 +50,14 @@ namespace NetworkAssetManager.General
 
 		#region 產生報表
 
-		private void ResetReportViwer()
+		private void ResetReportViewer()
 		{
 			if(axBrowser.Document != null)
 			{
 				// Replaces the shown page with an empty one so the report is not appended to old
 				// content.
-				HtmlDocument doc2 = axBrowser.Document.OpenNew(true);
-				doc2.Write("<HTML></HTML>");
+				HtmlDocument doc = axBrowser.Document.OpenNew(true);
+				doc.Write("<HTML></HTML>");
 			}
 		}
 
@@ -70,7 +70,7 @@ namespace NetworkAssetManager.General
 			bool success = false;  
 
 			// 初始化
-			this.ResetReportViwer();
+			this.ResetReportViewer();
 			// 建構轉換器
 			XslCompiledTransform xslt = new XslCompiledTransform();
 			// 載入 xsl
@@ -120,7 +120,7 @@ namespace NetworkAssetManager.General
 			
 		private void ctReportViewer_Load(object sender, System.EventArgs e)
 		{
-			// Gives axBrowser a Document, which ResetReportViwer and GenerateReport write into.
+			// Gives axBrowser a Document, which ResetReportViewer and GenerateReport write into.
 			this.axBrowser.Navigate("about:blank", false);
 		}
 
