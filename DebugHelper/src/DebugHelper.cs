@@ -54,10 +54,10 @@ namespace DebugHelper
                 // Caps the copy to the mapped view: 512 - 4 = 508 bytes of text at most, well
                 // under the 2000-byte buffer.
                 int nMaxData = Math.Min(szBuffer.Length, (int)c_nViewSize - 4);
-                int szData;
-                for (szData = 0; szData < nMaxData; szData++)
+                int nData;
+                for (nData = 0; nData < nMaxData; nData++)
                 {
-                    byte cData = Marshal.ReadByte(CDebugHelper.m_hShareAddress, szData + 4);
+                    byte cData = Marshal.ReadByte(CDebugHelper.m_hShareAddress, nData + 4);
 
                     // Stops at the first NUL or carriage return, so anything after a CR in one
                     // message is dropped.
@@ -65,7 +65,7 @@ namespace DebugHelper
                     {
                         break;
                     }
-                    else szBuffer[szData] = cData;
+                    else szBuffer[nData] = cData;
                 }
 
                 Encoding oEncoding = Encoding.ASCII;
