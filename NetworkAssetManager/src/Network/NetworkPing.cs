@@ -120,9 +120,6 @@ namespace NetworkAssetManager.Network
                     replies++;
                     //a little sleep time
                     System.Threading.Thread.Sleep(100);
-
-                    if (reply != null)
-                        reply = null;
                 }
             }
 
