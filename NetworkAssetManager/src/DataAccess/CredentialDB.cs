@@ -177,8 +177,7 @@ namespace NetworkAssetManager.DataAccess
         }
 
         /// <summary>
-        /// The only writer that reports failure: it returns DBCode.Error when any step throws,
-        /// including BeginTransaction or Commit.
+        /// Returns DBCode.Error when any step throws, including BeginTransaction or Commit.
         /// </summary>
         public DBCode UpdateCredential(EntCredential cred)
         {
