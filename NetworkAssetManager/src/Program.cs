@@ -117,16 +117,16 @@ namespace NetworkAssetManager
             // Reports folder and file paths
             string sourceReportsFolder = "Reports";
             string sourceReportsFile = "reports.xml";
-            string oldReportsFile = Path.Combine(oldAppPath, sourceReportsFolder);
-            string newReportsFile = Path.Combine(newAppPath, sourceReportsFolder);
+            string oldReportsDir = Path.Combine(oldAppPath, sourceReportsFolder);
+            string newReportsDir = Path.Combine(newAppPath, sourceReportsFolder);
 
             // Copy the Reports folder
-            if (Directory.Exists(oldReportsFile) && !Directory.Exists(newReportsFile))
-                DirectoryCopy(oldReportsFile, newReportsFile, true);
+            if (Directory.Exists(oldReportsDir) && !Directory.Exists(newReportsDir))
+                DirectoryCopy(oldReportsDir, newReportsDir, true);
             // reports.xml is placed inside the new Reports folder, even though its source is the
             // install root.
-            if(File.Exists(oldAppPath + "\\" + sourceReportsFile) && !File.Exists(newReportsFile + "\\" + sourceReportsFile))
-                File.Copy(oldAppPath + "\\" + sourceReportsFile, newReportsFile + "\\" + sourceReportsFile);
+            if(File.Exists(oldAppPath + "\\" + sourceReportsFile) && !File.Exists(newReportsDir + "\\" + sourceReportsFile))
+                File.Copy(oldAppPath + "\\" + sourceReportsFile, newReportsDir + "\\" + sourceReportsFile);
 
         }
 
