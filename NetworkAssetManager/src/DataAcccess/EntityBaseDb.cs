@@ -400,12 +400,12 @@ namespace NetworkAssetManager.DataAcccess
         /// </summary>
         public void RunQuery(string query, ref DataSet myDataSet , string tableName)
         {
-            SqlCeDataAdapter da = null;
             try
             {
-                da = new SqlCeDataAdapter(query, Connection);
-                da.Fill(myDataSet, tableName);
-                da.Dispose();
+                using (SqlCeDataAdapter da = new SqlCeDataAdapter(query, Connection))
+                {
+                    da.Fill(myDataSet, tableName);
+                }
             }
             catch (Exception)
             {
@@ -417,12 +417,12 @@ namespace NetworkAssetManager.DataAcccess
         /// </summary>
         public void RunQueryTable(string query, ref DataTable myDataTable)
         {
-            SqlCeDataAdapter da = null;
             try
             {
-                da = new SqlCeDataAdapter(query, Connection);
-                da.Fill(myDataTable);
-                da.Dispose();
+                using (SqlCeDataAdapter da = new SqlCeDataAdapter(query, Connection))
+                {
+                    da.Fill(myDataTable);
+                }
             }
             catch (Exception)
             {
